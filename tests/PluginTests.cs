@@ -9,9 +9,9 @@ namespace Tests
         [Fact]
         public void OpsAgainOnlyWhenOwnNickLosesOp()
         {
-            var Output = new StringWriter { NewLine = "\n" };
+            StringWriter Output = new StringWriter { NewLine = "\n" };
             Console.SetOut(Output);
-            var Host = (Example.Host)Example.Host.Start("Me").Host;
+            Example.Host Host = (Example.Host)Example.Host.Start("Me").Host;
             Host.Raise("#chan -o Me");
             Assert.Equal("/cs op #chan Me\n", Output.ToString());
             Host.Raise("#chan -vo x ME");
