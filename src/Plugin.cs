@@ -112,10 +112,10 @@ namespace AutoOpOnDeop
                         Adding = false;
                         continue;
                 }
-                char[] UMCS = Server.UserPrefixChars.ToCharArray();
-                for (int X = 0; X < UMCS.Length; X++)
+                char[] UserPrefixChars = Server.UserPrefixChars.ToCharArray();
+                for (int X = 0; X < UserPrefixChars.Length; X++)
                 {
-                    if (Modes[i] == UMCS[X])
+                    if (Modes[i] == UserPrefixChars[X])
                     {
                         UserPos++;
                         if (UserPos < ModeTok.Length && string.Compare(ModeTok[UserPos], Server.Nick, true) == 0 && X == 2 && Adding == false)
