@@ -95,7 +95,7 @@ namespace AutoOpOnDeop
         {
             string[] ModeTok = Mode.Split(' ');
             char[] Modes = ModeTok[0].ToCharArray();
-            bool Adding = new bool();
+            bool Adding = false;
             if (Modes[0] == '+')
             {
                 Adding = true;
